@@ -347,6 +347,9 @@ namespace PellaTro
             realtime_active = false;
         }
 
+        delegate void UpdateGraphDelegate();
+        delegate void UpdateScreenDelegate();
+
         /// <summary>
         /// Called in the main loop from LoopTimer_Tick() event every 20ms, 50Hz
         /// Invokes call back function Refresh_Graph()

@@ -1,4 +1,4 @@
-using Plex.DataTypes;
+using Valralio.DataTypes;
 using System;
 using System.Drawing;
 using System.IO.Ports;
@@ -9,56 +9,6 @@ namespace PellaTro
 {
     public partial class Form1 : Form
     {
-	const int knock_flag_delay = 10;
-
-	//Data.
-	int current_preset;
-	bool config_read_from_device = false;
-
-	public SerialPort sp;
-	private bool device_detected = false;
-
-	bool data_guard;
-
-	private Label lb_config_cylinder_sensor;
-	private Label lb_config_firing_order;
-	private Label lb_config_pulses_per_cycle;
-	private Label lb_config_trigger_edge;
-	private Label lb_config_trigger_mode;
-	private Label lb_config_gain2;
-	private Label lb_config_gain1;
-	private Label lb_config_knock_frequency;
-	private Label lb_config_an_freq;
-	private Label lb_config_anout2;
-	private Label lb_config_anout1;
-	private Label lb_config_audio_warning;
-	private Label lb_config_audio_mix;
-	private Label lb_config_audio_filter;
-	private Label lb_config_alarm_count_red;
-	private Label lb_config_alarm_level_red;
-	private Label lb_config_alarm_count_yellow;
-	private Label lb_config_alarm_level_yellow;
-	private Label lb_config_rpm_range;
-	private Label lb_config_preset_name;
-	private DevExpress.XtraEditors.SimpleButton bt_config_preset1;
-	private DevExpress.XtraEditors.SimpleButton bt_config_preset10;
-	private DevExpress.XtraEditors.SimpleButton bt_config_preset9;
-	private DevExpress.XtraEditors.SimpleButton bt_config_preset8;
-	private DevExpress.XtraEditors.SimpleButton bt_config_preset7;
-	private DevExpress.XtraEditors.SimpleButton bt_config_preset6;
-	private DevExpress.XtraEditors.SimpleButton bt_config_preset5;
-	private DevExpress.XtraEditors.SimpleButton bt_config_preset4;
-	private DevExpress.XtraEditors.SimpleButton bt_config_preset3;
-	private DevExpress.XtraEditors.SimpleButton bt_config_preset2;
-	private Label lb_config_status;
-	private Label lb_config_audio_preamp;
-	private Label lb_config_can_mode;
-	private NumericUpDown nm_config_cantx_id;
-
-	byte[] ser_command_buffer;
-
-	configuration_collection myconfig;
-
 	private void lb_config_audio_warning_Click(object sender, EventArgs e) {
 			Data_Input_Window_dropbox rpm_Input_Window = new Data_Input_Window_dropbox();
 			rpm_Input_Window.Clear_Data();
@@ -214,12 +164,12 @@ namespace PellaTro
 									j = 0;
 									// Draining here keeps the exact-133-byte test from being
 									// thrown off by stray stream bytes.
-									Plex.USB_Comms.sp.ReadExisting();
+									Valralio.USB_Comms.sp.ReadExisting();
 									ser_command_buffer[0] = (byte)'S';
 									ser_command_buffer[1] = (byte)'D';
 									ser_command_buffer[2] = (byte)'C';
 									ser_command_buffer[3] = (byte)i;
-									Plex.USB_Comms.Encode_and_Send_Serial_Command(ser_command_buffer, 4);
+									Valralio.USB_Comms.Encode_and_Send_Serial_Command(ser_command_buffer, 4);
 									lb_config_status.BackColor = System.Drawing.Color.Green;
 									lb_config_status.ForeColor = System.Drawing.Color.White;
 									lb_config_status.Text = "Reading...";
@@ -228,15 +178,15 @@ namespace PellaTro
 									// header, 128 bytes of preset data and a 1-byte checksum. The
 									// loop waits up to 40 polls of 5 ms, about 200 ms, and then
 									// moves on even if fewer bytes arrived.
-									while ((j < 40) && (Plex.USB_Comms.sp.BytesToRead < 133)) {
+									while ((j < 40) && (Valralio.USB_Comms.sp.BytesToRead < 133)) {
 											wait_ms(5);
 											j++;
 									}
 									// Only an exact count of 133 is accepted. A short reply, or
 									// one with extra bytes, skips this preset silently and does
 									// not raise read_count.
-									if (Plex.USB_Comms.sp.BytesToRead == 133) {
-											read_count += Plex.USB_Comms.Read_Received_Data(ref local_data,133);
+									if (Valralio.USB_Comms.sp.BytesToRead == 133) {
+											read_count += Valralio.USB_Comms.Read_Received_Data(ref local_data,133);
 											byte csum = 0;
 											// The checksum is the 8-bit wrapping sum of the 128
 											// data bytes at offsets 4..131. For example, data
@@ -328,7 +278,7 @@ namespace PellaTro
 									// writing.
 									lb_config_status.Text = "Writing " + ((i * knock_flag_delay).ToString()) + "%";
 									lb_config_status.Refresh();
-									Plex.USB_Comms.sp.ReadExisting();
+									Valralio.USB_Comms.sp.ReadExisting();
 									int j;
 									byte high_byte, low_byte, csum;
 									for (j = 0; j < 16; j++) {
@@ -366,18 +316,18 @@ namespace PellaTro
 											ser_command_buffer[11] = local_data[(j * 8) + 6];
 											ser_command_buffer[12] = local_data[(j * 8) + 7];
 											ser_command_buffer[13] = csum;
-											Plex.USB_Comms.Encode_and_Send_Serial_Command(ser_command_buffer, 14);
+											Valralio.USB_Comms.Encode_and_Send_Serial_Command(ser_command_buffer, 14);
 											int index = 0;
 											// The device acknowledges each block with a single
 											// 'U'. The loop waits up to about 30 ms for the first
 											// byte, and any other reply leaves the block
 											// uncounted.
-											while ((Plex.USB_Comms.sp.BytesToRead < 1) && (index < 30)) {
+											while ((Valralio.USB_Comms.sp.BytesToRead < 1) && (index < 30)) {
 													index++;
 													wait_ms(1);
 											}
 											string recd = "";
-											recd += Plex.USB_Comms.sp.ReadExisting();
+											recd += Valralio.USB_Comms.sp.ReadExisting();
 											if (recd.Equals("U")) {
 													written++;
 											}
@@ -397,7 +347,7 @@ namespace PellaTro
 									ser_command_buffer[0] = (byte)'P';
 									ser_command_buffer[1] = (byte)'F';
 									ser_command_buffer[2] = (byte)'L';
-									Plex.USB_Comms.Encode_and_Send_Serial_Command(ser_command_buffer, 3);
+									Valralio.USB_Comms.Encode_and_Send_Serial_Command(ser_command_buffer, 3);
 							}
 							else {
 									lb_config_status.BackColor = System.Drawing.Color.Red;
@@ -479,11 +429,11 @@ namespace PellaTro
 					try {
 							// The configuration reload is sent only when the chosen port opens.
 							// Otherwise the port selection goes back to automatic.
-							if (Plex.USB_Comms.Open_Chosen_Com_Port(Plex.USB_Comms.usb_com_port)) {
+							if (Valralio.USB_Comms.Open_Chosen_Com_Port(Valralio.USB_Comms.usb_com_port)) {
 									ser_command_buffer[0] = (byte)'P';
 									ser_command_buffer[1] = (byte)'F';
 									ser_command_buffer[2] = (byte)'L';
-									Plex.USB_Comms.Encode_and_Send_Serial_Command(ser_command_buffer, 3);
+									Valralio.USB_Comms.Encode_and_Send_Serial_Command(ser_command_buffer, 3);
 							}
 							else
 									Reset_Com_Port_to_Auto();

@@ -395,9 +395,9 @@ namespace PellaTro
         /// </summary>
         private void Populate_Log_Table()
         {
-            double[] x = new double[257];
-            double[] y = new double[257];
-            double[] z = new double[257];
+            double[] x = new double[256];
+            double[] y = new double[256];
+            double[] z = new double[256];
 
             ax_chart_Log1.Series(0).Clear();
             int ck = 0;

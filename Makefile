@@ -1,0 +1,20 @@
+# Builds the program, the unit's stand-in and the tests; runs the tests; starts the program.
+PORT ?= /dev/ttyUSB0
+SHIM = $(CURDIR)/stubs/Unit/bin/libptyshim.so
+PACKAGES = $(shell dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+RUNNER = $(PACKAGES)xunit.runner.console/2.9.3/tools/net472/xunit.console.exe
+
+build:
+	dotnet build tests/PellaTro.Tests.csproj
+	mkdir -p stubs/Unit/bin
+	gcc -shared -fPIC -O2 -o $(SHIM) stubs/Unit/ptyshim.c -ldl
+
+test: build
+	xvfb-run -a -s "-screen 0 1280x800x24" env LD_PRELOAD=$(SHIM) MONO_IOMAP=all \
+		mono $(RUNNER) tests/bin/Debug/net48/PellaTro.Tests.dll -parallel none -noshadow
+
+start: build
+	mono stubs/Unit/bin/Debug/net48/KnockUnit.exe $(PORT) & unit=$$!; sleep 2; \
+	LD_PRELOAD=$(SHIM) MONO_IOMAP=all mono src/bin/Debug/net48/PellaTro.exe; kill $$unit
+
+.PHONY: build test start

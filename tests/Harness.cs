@@ -94,6 +94,18 @@ namespace PellaTro.Tests
             return (T)(field != null ? field.GetValue(owner) : ((PropertyInfo)member).GetValue(owner));
         }
 
+        public static string Text(object owner, string control)
+        {
+            return Get<Control>(owner, control).Text;
+        }
+
+        /// <summary>Brings a tab to the front, as a user's click on it does.</summary>
+        public static void Show_Tab(Form1 form, string page)
+        {
+            Get<DevExpress.XtraTab.XtraTabControl>(form, "xtraTabControl1").SelectedTabPage = Get<DevExpress.XtraTab.XtraTabPage>(form, page);
+            Pump(50);
+        }
+
         public static void Set(object owner, string name, object value)
         {
             var member = Member(owner.GetType(), name);
@@ -135,7 +147,7 @@ namespace PellaTro.Tests
         /// Answers the next dialog of type T that opens (a modal dialog runs its own loop, in which
         /// this timer ticks).
         /// </summary>
-        public static void Answer<T>(Action<T> answer, Func<T, bool> which = null) where T : Form
+        public static IDisposable Answer<T>(Action<T> answer, Func<T, bool> which = null) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 30 };
             timer.Tick += (s, e) =>
@@ -146,6 +158,7 @@ namespace PellaTro.Tests
                 answer(dialog);
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>Answers the next open or save file dialog with the given path.</summary>
@@ -156,7 +169,9 @@ namespace PellaTro.Tests
                 var owner = form.GetType().GetField("owner", any)?.GetValue(form);
                 Set(owner, "FileName", path);
                 Get<ComboBox>(owner, "fileNameComboBox").Text = path;
-                Get<Button>(owner, "openSaveButton").PerformClick();
+                // Saving over a file that is there asks first.
+                using (Answer<Form>(box => box.Controls.OfType<Button>().First(button => button.Text == "OK").PerformClick(), box => box.GetType().Name == "MessageBoxForm"))
+                    Get<Button>(owner, "openSaveButton").PerformClick();
             }, form => form.GetType().Name == "DialogForm");
         }
     }

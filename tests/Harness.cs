@@ -161,6 +161,33 @@ namespace PellaTro.Tests
             return timer;
         }
 
+        static T Find<T>(Form dialog, string name) where T : Control
+        {
+            return (T)dialog.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>Clicks a control whose drop list dialog opens, and picks the item at index.</summary>
+        public static void Pick(object owner, string control, int index)
+        {
+            using (Answer<Valralio.DataTypes.Data_Input_Window_dropbox>(dialog =>
+            {
+                Find<ComboBox>(dialog, "cb_data").SelectedIndex = index;
+                Find<Button>(dialog, "bt_ok").PerformClick();
+            }))
+                Click(owner, control);
+        }
+
+        /// <summary>Clicks a control whose masked text dialog opens, and types the text.</summary>
+        public static void Type(object owner, string control, string text)
+        {
+            using (Answer<Valralio.DataTypes.Data_Input_Window_dropbox>(dialog =>
+            {
+                dialog.mtb_data.Text = text;
+                Find<Button>(dialog, "bt_ok").PerformClick();
+            }))
+                Click(owner, control);
+        }
+
         /// <summary>Answers the next open or save file dialog with the given path.</summary>
         public static void AnswerFile(string path)
         {

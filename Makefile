@@ -14,7 +14,7 @@ test: build
 		mono $(RUNNER) tests/bin/Debug/net48/PellaTro.Tests.dll -parallel none -noshadow
 
 start: build
-	mono stubs/Unit/bin/Debug/net48/KnockUnit.exe $(PORT) & unit=$$!; sleep 2; \
-	LD_PRELOAD=$(SHIM) MONO_IOMAP=all mono src/bin/Debug/net48/PellaTro.exe; kill $$unit
+	mono stubs/Unit/bin/Debug/net48/KnockUnit.exe $(PORT) --parent-pid $$$$ & sleep 2; \
+	LD_PRELOAD=$(SHIM) MONO_IOMAP=all mono src/bin/Debug/net48/PellaTro.exe
 
 .PHONY: build test start

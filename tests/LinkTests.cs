@@ -212,8 +212,8 @@ namespace PellaTro.Tests
                 {
                     Assert.Equal(1, Valralio.USB_Comms.Open_Serial_Port("Auto COM PORT"));
                     Valralio.USB_Comms.Encode_and_Send_Serial_Command(new[] { (byte)'D', (byte)'R', (byte)'F' }, 3);
-                    var reply = new byte[64];
-                    Assert.Equal(0, Valralio.USB_Comms.Read_Received_Data(ref reply, 20));
+                    var reply = new byte[516];
+                    Assert.Equal(0, Valralio.USB_Comms.Read_Received_Data(ref reply, 516));
                     Assert.Equal((byte)'F', reply[0]);
                 });
         }

@@ -17,7 +17,7 @@ namespace Valralio
     public static class USB_Comms
     {
         public static Serial_Port sp = New_Port();
-        public static string expected_string = "PLEXKNOCKV2";
+        public static string expected_string;
         public static byte response_byte = 0x50;
         public static string usb_com_port = null;
         public static string programming_log = "";

@@ -356,7 +356,9 @@ namespace KnockUnit
             f[4] = (byte)load;
             int col = Math.Min(15, rpm / 1000);
             int row = Math.Min(15, (load * 347 / 64) * 16 / 5000);
-            for (int c = 0; c < 8; c++)
+            // only the cylinders of the active preset's trigger mode report (0: one, all in one)
+            int cylinders = Math.Max(1, (int)memory[b + 13]);
+            for (int c = 0; c < cylinders; c++)
             {
                 int level = 15 + 4 * c + rpm / 250 + rnd.Next(0, 20);
                 // cylinders 3 and 7 knock more often than the rest

@@ -1,8 +1,8 @@
 namespace PellaTro.Properties
 {
     /// <summary>
-    /// User settings: the load sensor's type and its two calibration points (mV to value). The
-    /// defaults stand in App.config.
+    /// User settings: the load sensor's type and its two calibration points (mV to value), with
+    /// their defaults. Saved per user (Mono saves none whose defaults stand in the exe's config).
     /// </summary>
     internal sealed class Settings : System.Configuration.ApplicationSettingsBase
     {

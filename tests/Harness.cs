@@ -194,7 +194,6 @@ namespace PellaTro.Tests
             Answer<Form>(form =>
             {
                 var owner = form.GetType().GetField("owner", any)?.GetValue(form);
-                Set(owner, "FileName", path);
                 Get<ComboBox>(owner, "fileNameComboBox").Text = path;
                 // Saving over a file that is there asks first.
                 using (Answer<Form>(box => box.Controls.OfType<Button>().First(button => button.Text == "OK").PerformClick(), box => box.GetType().Name == "MessageBoxForm"))

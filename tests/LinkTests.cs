@@ -59,6 +59,51 @@ namespace PellaTro.Tests
             });
         }
 
+        [Fact]
+        public void Graph_controls_toggle_cylinders_and_axis_clear_reset_and_follow_the_cursor()
+        {
+            using (new Unit())
+                Ui.WithForm(form =>
+                {
+                    Connect(form);
+                    var chart = Ui.Get<AxTChart>(form, "chart_Realtime");
+                    Ui.Click(form, "bt_realtime_cyl2");
+                    Assert.False(chart.Series(1).Active);
+                    Assert.Equal(Color.DimGray, Ui.Get<DevExpress.XtraEditors.SimpleButton>(form, "bt_realtime_cyl2").Appearance.BorderColor);
+                    Ui.Click(form, "bt_realtime_cyl2");
+                    Assert.True(chart.Series(1).Active);
+
+                    Ui.Click(form, "lb_realtime_cnt1");
+                    Assert.All(Ui.Get<byte[]>(form, "real_KnockLevelMax"), peak => Assert.Equal(0, peak));
+                    Assert.Equal(0, Ui.Get<byte>(form, "real_KnockCount3"));
+                    Ui.Click(form, "bt_realtime_clear_data");
+                    Assert.All(Enumerable.Range(0, 280), i => Assert.Equal(0, chart.Series(8).get_PointValue(i)));
+
+                    Ui.Click(form, "bt_realtime_x_axis");
+                    Assert.True(chart.Series(10).Active);
+                    Assert.False(chart.Series(0).Active);
+                    Ui.Pump(1000);
+                    Assert.Contains(Enumerable.Range(0, chart.Series(10).Count), i => chart.Series(10).get_PointValue(i) > 0);
+                    Ui.Click(form, "bt_realtime_x_axis");
+                    Assert.True(chart.Series(0).Active);
+                    Assert.Equal(9000, chart.Axis.Bottom.Maximum);
+
+                    Ui.Get<CheckBox>(form, "ck_ignore_dropping_rpm").Checked = true;
+                    int previous = Ui.Get<int>(form, "previous_rpm");
+                    // The stream's rpm jitters from frame to frame, so unchecked it would drop within these 2 s.
+                    for (int i = 0; i < 400; i++)
+                    {
+                        Ui.Pump(1);
+                        Assert.True(Ui.Get<int>(form, "previous_rpm") >= previous);
+                        previous = Ui.Get<int>(form, "previous_rpm");
+                    }
+
+                    Ui.Call(chart, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, chart.Width / 2, chart.Height / 2, 0));
+                    int rpm = (int)chart.Tools.get_Items(0).asTeeCursor.XVal;
+                    Assert.Equal(rpm + " rpm", chart.Tools.get_Items(2).asAnnotation.Text);
+                });
+        }
+
         static void Drag(AxTChart chart, int point, double value)
         {
             var range = new object[4];

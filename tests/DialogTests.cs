@@ -42,12 +42,12 @@ namespace PellaTro.Tests
                 {
                     using (Ui.Answer<Load_Sensor_Setup>(dialog =>
                     {
-                        ((ComboBox)dialog.Controls.Find("cb_type", true)[0]).SelectedIndex = 2;
-                        ((NumericUpDown)dialog.Controls.Find("nm_mV1", true)[0]).Value = 500;
-                        ((NumericUpDown)dialog.Controls.Find("nm_out1", true)[0]).Value = 200;
-                        ((NumericUpDown)dialog.Controls.Find("nm_mV2", true)[0]).Value = 4500;
-                        ((NumericUpDown)dialog.Controls.Find("nm_out2", true)[0]).Value = 1000;
-                        ((Button)dialog.Controls.Find("bt_ok", true)[0]).PerformClick();
+                        Ui.Find<ComboBox>(dialog, "cb_type").SelectedIndex = 2;
+                        Ui.Find<NumericUpDown>(dialog, "nm_mV1").Value = 500;
+                        Ui.Find<NumericUpDown>(dialog, "nm_out1").Value = 200;
+                        Ui.Find<NumericUpDown>(dialog, "nm_mV2").Value = 4500;
+                        Ui.Find<NumericUpDown>(dialog, "nm_out2").Value = 1000;
+                        Ui.Find<Button>(dialog, "bt_ok").PerformClick();
                     }))
                         Ui.Click(form, "lb_realtime_load");
 

@@ -161,7 +161,7 @@ namespace PellaTro.Tests
             return timer;
         }
 
-        static T Find<T>(Form dialog, string name) where T : Control
+        public static T Find<T>(Form dialog, string name) where T : Control
         {
             return (T)dialog.Controls.Find(name, true)[0];
         }

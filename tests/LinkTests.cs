@@ -11,6 +11,12 @@ namespace PellaTro.Tests
     /// <summary>The jobs that talk to the unit, with its stand-in on a pseudo-terminal.</summary>
     public class LinkTests
     {
+        static void Read_From_Device(Form1 form)
+        {
+            Ui.Show_Tab(form, "tab_Configuration");
+            Ui.Click(form, "bt_config_read_from_device");
+        }
+
         static void Connect(Form1 form)
         {
             Ui.Click(form, "bt_realtime_connect");
@@ -164,8 +170,7 @@ namespace PellaTro.Tests
             {
                 Ui.WithForm(form =>
                 {
-                    Ui.Show_Tab(form, "tab_Configuration");
-                    Ui.Click(form, "bt_config_read_from_device");
+                    Read_From_Device(form);
                     Assert.Equal("Read.", Ui.Text(form, "lb_config_status"));
                     Assert.Equal("PRESET 1", Ui.Text(form, "lb_config_preset_name"));
                     Assert.Equal("PRESET 10", Ui.Text(form, "bt_config_preset10"));
@@ -179,8 +184,7 @@ namespace PellaTro.Tests
                 });
                 Ui.WithForm(form =>
                 {
-                    Ui.Show_Tab(form, "tab_Configuration");
-                    Ui.Click(form, "bt_config_read_from_device");
+                    Read_From_Device(form);
                     Assert.Equal("TRACK", Ui.Text(form, "bt_config_preset2"));
                     Assert.Equal(222, Ui.Get<configuration_collection>(form, "myconfig").AllConfigs[1].knock_threshold[16]);
                 });
@@ -194,8 +198,7 @@ namespace PellaTro.Tests
             {
                 Ui.WithForm(form =>
                 {
-                    Ui.Show_Tab(form, "tab_Configuration");
-                    Ui.Click(form, "bt_config_read_from_device");
+                    Read_From_Device(form);
                     Ui.Click(form, "bt_config_preset3");
                     Assert.Equal("PRESET 3", Ui.Text(form, "lb_config_preset_name"));
                 });

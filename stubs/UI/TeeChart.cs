@@ -503,18 +503,39 @@ namespace AxTeeChart
             }
         }
 
+        // The smallest of 1, 2, 5 x 10^n that is at least raw.
+        private static double Round_Step(double raw)
+        {
+            double pow = Math.Pow(10, Math.Floor(Math.Log10(raw)));
+            double f = raw / pow;
+            return (f <= 1 ? 1 : f <= 2 ? 2 : f <= 5 ? 5 : 10) * pow;
+        }
+
+        private bool Labels_Fit(Graphics g, Rectangle plot, bool bottom, double min, double max, double step)
+        {
+            double first = Math.Ceiling(min / step - 1e-9) * step;
+            double apart = step / (max - min) * (bottom ? plot.Width : plot.Height);
+            float previous = -1;
+            for (double v = first; v <= max + step * 1e-6; v += step)
+            {
+                SizeF size = g.MeasureString(v.ToString("0.##"), Font);
+                float extent = bottom ? size.Width : size.Height;
+                if (previous >= 0 && apart < (previous + extent) / 2)
+                    return false;
+                previous = extent;
+            }
+            return true;
+        }
+
         private void Draw_Axis(Graphics g, Rectangle plot, Chart_Axis axis, bool bottom, double min, double max)
         {
+            // Increment is the smallest step between labels: it grows through round values until
+            // neighbouring labels stand clear of each other.
             double step = axis.Increment;
             if (step <= 0)
-            {
-                double raw = (max - min) / 8;
-                double pow = Math.Pow(10, Math.Floor(Math.Log10(raw)));
-                double f = raw / pow;
-                step = (f <= 1 ? 1 : f <= 2 ? 2 : f <= 5 ? 5 : 10) * pow;
-            }
-            while ((max - min) / step > 40)
-                step *= 2;
+                step = Round_Step((max - min) / 8);
+            while (step < max - min && !Labels_Fit(g, plot, bottom, min, max, step))
+                step = Round_Step(step * 1.001);
             double first = Math.Ceiling(min / step - 1e-9) * step;
             using (Pen tick = new Pen(ForeColor))
             using (Pen grid = new Pen(Color.FromArgb(60, 60, 60)))

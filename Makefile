@@ -9,8 +9,11 @@ build:
 	mkdir -p stubs/Unit/bin
 	gcc -shared -fPIC -O2 -o $(SHIM) stubs/Unit/ptyshim.c -ldl
 
+# The tests run with a home of their own: Mono's file dialog there starts without a saved
+# folder that may since have gone, which leaves it asking instead of saving.
 test: build
-	xvfb-run -a -s "-screen 0 1280x800x24" env LD_PRELOAD=$(SHIM) MONO_IOMAP=all \
+	rm -rf tests/bin/home && mkdir -p tests/bin/home
+	xvfb-run -a -s "-screen 0 1280x800x24" env HOME=$(CURDIR)/tests/bin/home LD_PRELOAD=$(SHIM) MONO_IOMAP=all \
 		mono $(RUNNER) tests/bin/Debug/net48/PellaTro.Tests.dll -parallel none -noshadow
 
 start: build

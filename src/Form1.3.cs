@@ -193,7 +193,7 @@ namespace PellaTro
                     }
                     catch (System.Exception)
                     {
-
+                        Valralio.USB_Comms.Close_Serial_Port();
                     }
                 }
                 else
@@ -286,9 +286,8 @@ namespace PellaTro
 
                 if (save_file_dialog.ShowDialog() == DialogResult.OK)
                 {
-                    // Appends rather than overwrites, so choosing an existing file adds a second
-                    // header and its rows to the end.
-                    System.IO.File.AppendAllText(save_file_dialog.FileName, log_data);
+                    // The dialog has asked before replacing a file that is there.
+                    System.IO.File.WriteAllText(save_file_dialog.FileName, log_data);
                 }
             }
         }

@@ -186,7 +186,7 @@ namespace PellaTro
 									// one with extra bytes, skips this preset silently and does
 									// not raise read_count.
 									if (Valralio.USB_Comms.sp.BytesToRead == 133) {
-											read_count += Valralio.USB_Comms.Read_Received_Data(ref local_data,133);
+											int got = Valralio.USB_Comms.Read_Received_Data(ref local_data,133);
 											byte csum = 0;
 											// The checksum is the 8-bit wrapping sum of the 128
 											// data bytes at offsets 4..131. For example, data
@@ -197,16 +197,17 @@ namespace PellaTro
 											}
 											// The reply must start with 'D','C', echo the
 											// requested preset index in byte 2, and match the
-											// checksum. Otherwise the data is dropped, and the
-											// preset in readconfig keeps whatever it held before.
+											// checksum. Otherwise the data is dropped, read_count
+											// is not raised, and the preset in readconfig keeps
+											// whatever it held before.
 											if ((csum == local_data[132]) && (local_data[2] == i) && (local_data[0] == 'D') && (local_data[1] == 'C')) {
+													read_count += got;
 													error += readconfig.AllConfigs[i].Raw_Data_to_Preset(local_data, 4);
 											}
 									}
 							}
-							// read_count adds up what Read_Received_Data returns, not the presets
-							// that passed the checksum. Success here therefore does not prove
-							// every preset was decoded.
+							// read_count counts the presets whose full reply passed the checks
+							// above, so success needs all ten.
 							if (read_count >= knock_flag_delay) {
 									config_read_from_device = true;
 									lb_config_status.ForeColor = System.Drawing.Color.White;
@@ -239,6 +240,11 @@ namespace PellaTro
 									lb_config_status.Refresh();
 							}
 					} catch (Exception ex) {
+							lb_config_status.BackColor = System.Drawing.Color.Red;
+							lb_config_status.ForeColor = System.Drawing.Color.White;
+							lb_config_status.Text = "Failed.";
+							lb_config_status.Refresh();
+							error = 1000;
 					}
 			}
 			else {
@@ -365,6 +371,10 @@ namespace PellaTro
 							// replaces the status text set above.
 							Verify_Configuration();
 					} catch (Exception ex) {
+							lb_config_status.BackColor = System.Drawing.Color.Red;
+							lb_config_status.ForeColor = System.Drawing.Color.White;
+							lb_config_status.Text = "Failed.";
+							lb_config_status.Refresh();
 					}
 			}
 			else {

@@ -377,7 +377,10 @@ namespace PellaTro
                 }
                 catch(Exception)
                 {
-                    // don't react!
+                    lb_log_status.BackColor = Color.Red;
+                    lb_log_status.ForeColor = Color.White;
+                    lb_log_status.Text = "Failed.";
+                    lb_log_status.Refresh();
                 }
             }
             else
@@ -592,7 +595,10 @@ namespace PellaTro
                 }
                 catch (Exception)
                 {
-                    // don't react!
+                    lb_log_status.BackColor = Color.Red;
+                    lb_log_status.ForeColor = Color.White;
+                    lb_log_status.Text = "Failed.";
+                    lb_log_status.Refresh();
                 }
             }
             else
@@ -829,7 +835,7 @@ namespace PellaTro
         {
             // Returns true only on a successful ping reply. A timeout, an unreachable host, or any
             // exception gives false.
-            Ping ping = new Ping();
+            using (Ping ping = new Ping())
             try
             {
                 PingReply pingresult = ping.Send("www.vendor-site.example");

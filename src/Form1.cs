@@ -443,7 +443,7 @@ namespace PellaTro
 
         private void bt_production_comport_Click(object sender, EventArgs e)
         {
-            Select_Com_Port(bt_realtime_comport.Location.X, bt_realtime_comport.Location.Y);
+            Select_Com_Port(bt_production_comport.Location.X, bt_production_comport.Location.Y);
         }
 
 
@@ -520,7 +520,7 @@ namespace PellaTro
             // Copies a fixed 1024 x 690 area starting at the active form's top-left corner. Parts
             // of the form outside that size are cut off, and if the form is smaller the capture
             // includes whatever lies behind it.
-            Graphics.FromImage(bitmap).CopyFromScreen(Form.ActiveForm.Location.X, (Form.ActiveForm.Location.Y), 0, 0, sz);
+            using (Graphics graphics = Graphics.FromImage(bitmap)) graphics.CopyFromScreen(Form.ActiveForm.Location.X, (Form.ActiveForm.Location.Y), 0, 0, sz);
 
             // The dialog opens in the user's Documents folder and offers PNG only. The image is
             // saved only when the user confirms.
@@ -533,6 +533,8 @@ namespace PellaTro
             {
                 bitmap.Save(dlg.FileName, ImageFormat.Png);
             }
+            dlg.Dispose();
+            bitmap.Dispose();
         }
 
         private void axTChart1_OnCursorToolChange(object sender, AxTeeChart.ITChartEvents_OnCursorToolChangeEvent e)

@@ -144,7 +144,7 @@ namespace PellaTro.Tests
         }
 
         [Fact]
-        public void Save_data_appends_the_recorded_stream_to_the_chosen_file()
+        public void Save_data_writes_the_recorded_stream_over_the_chosen_file()
         {
             string path = Path.GetTempFileName();
             File.WriteAllText(path, "earlier\r\n");
@@ -157,10 +157,10 @@ namespace PellaTro.Tests
                 });
             var lines = File.ReadAllLines(path);
             File.Delete(path);
-            Assert.Equal("earlier", lines[0]);
-            Assert.StartsWith("TIME,RPM,LOAD,THRESHOLD,KNOCK LEV1,KNOCK LEV2,CYL1,CYL3,CYL4,CYL2", lines[1]);
+            // The dialog asked before replacing the file, and the answer was yes.
+            Assert.StartsWith("TIME,RPM,LOAD,THRESHOLD,KNOCK LEV1,KNOCK LEV2,CYL1,CYL3,CYL4,CYL2", lines[0]);
             Assert.True(lines.Length > 20);
-            Assert.All(lines.Skip(2), row => Assert.Equal(14, row.Split(',').Length));
+            Assert.All(lines.Skip(1), row => Assert.Equal(14, row.Split(',').Length));
         }
 
         [Fact]
@@ -181,6 +181,13 @@ namespace PellaTro.Tests
                     preset.knock_threshold[16] = 222;
                     Ui.Click(form, "bt_config_write_to_device");
                     Assert.Equal("Verified.", Ui.Text(form, "lb_config_status"));
+
+                    // A port closed under the link, as the end of a firmware update leaves it, fails both and says so.
+                    Valralio.USB_Comms.Close_Serial_Port();
+                    Ui.Click(form, "bt_config_write_to_device");
+                    Assert.Equal("Failed.", Ui.Text(form, "lb_config_status"));
+                    Read_From_Device(form);
+                    Assert.Equal("Failed.", Ui.Text(form, "lb_config_status"));
                 });
                 Ui.WithForm(form =>
                 {
@@ -249,6 +256,13 @@ namespace PellaTro.Tests
                     Ui.Click(form, "bt_log_read_from_device");
                     Assert.Equal("Read.", Ui.Text(form, "lb_log_status"));
                     Assert.All(Grid(form), level => Assert.Equal(0, level));
+
+                    // A port closed under the link, as the end of a firmware update leaves it, fails both and says so.
+                    Valralio.USB_Comms.Close_Serial_Port();
+                    Ui.Click(form, "bt_log_clear");
+                    Assert.Equal("Failed.", Ui.Text(form, "lb_log_status"));
+                    Ui.Click(form, "bt_log_read_from_device");
+                    Assert.Equal("Failed.", Ui.Text(form, "lb_log_status"));
                 });
         }
 

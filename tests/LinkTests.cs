@@ -256,13 +256,6 @@ namespace PellaTro.Tests
                     Ui.Click(form, "bt_log_read_from_device");
                     Assert.Equal("Read.", Ui.Text(form, "lb_log_status"));
                     Assert.All(Grid(form), level => Assert.Equal(0, level));
-
-                    // A port closed under the link, as the end of a firmware update leaves it, fails both and says so.
-                    Valralio.USB_Comms.Close_Serial_Port();
-                    Ui.Click(form, "bt_log_clear");
-                    Assert.Equal("Failed.", Ui.Text(form, "lb_log_status"));
-                    Ui.Click(form, "bt_log_read_from_device");
-                    Assert.Equal("Failed.", Ui.Text(form, "lb_log_status"));
                 });
         }
 

@@ -60,14 +60,11 @@ namespace PellaTro
                         ser_command_buffer[7] = (byte)myconfig.AllConfigs[current_preset].knock_threshold[3];
                         ser_command_buffer[8] = (byte)myconfig.AllConfigs[current_preset].knock_threshold[4];
                         ser_command_buffer[9] = (byte)myconfig.AllConfigs[current_preset].knock_threshold[5];
-                        // This index is the constant knock_flag_delay. It takes the slot between 9
-                        // and 11 only while that constant equals 10, and the same holds for the
-                        // threshold index below.
-                        ser_command_buffer[knock_flag_delay] = (byte)myconfig.AllConfigs[current_preset].knock_threshold[6];
+                        ser_command_buffer[10] = (byte)myconfig.AllConfigs[current_preset].knock_threshold[6];
                         ser_command_buffer[11] = (byte)myconfig.AllConfigs[current_preset].knock_threshold[7];
                         ser_command_buffer[12] = (byte)myconfig.AllConfigs[current_preset].knock_threshold[8];
                         ser_command_buffer[13] = (byte)myconfig.AllConfigs[current_preset].knock_threshold[9];
-                        ser_command_buffer[14] = (byte)myconfig.AllConfigs[current_preset].knock_threshold[knock_flag_delay];
+                        ser_command_buffer[14] = (byte)myconfig.AllConfigs[current_preset].knock_threshold[10];
                         ser_command_buffer[15] = (byte)myconfig.AllConfigs[current_preset].knock_threshold[11];
                         ser_command_buffer[16] = (byte)myconfig.AllConfigs[current_preset].knock_threshold[12];
                         ser_command_buffer[17] = (byte)myconfig.AllConfigs[current_preset].knock_threshold[13];
@@ -134,11 +131,10 @@ namespace PellaTro
             }
 
             // force all to the same preset
-            for (int i = 0; i < knock_flag_delay; i++)
+            for (int i = 0; i < 10; i++)
             {
                 // Runs even when no device is detected, so every preset's r_act still records the
-                // active preset. The loop bound is knock_flag_delay, so it covers the first ten
-                // presets only while that constant is 10.
+                // active preset.
                 myconfig.AllConfigs[i].r_act = (byte)current_preset;
             }
         }
@@ -249,9 +245,8 @@ namespace PellaTro
         private void Append_Log_Data()
         {
             string new_log_data;
-            // The tick count is multiplied by knock_flag_delay to get milliseconds. With that
-            // constant at 10, a count of 250 gives the start time plus 2.5 s.
-            new_log_data = log_start_datetime.AddMilliseconds(log_10ms_ticks_from_start * Form1.knock_flag_delay).ToString("HH:mm:ss.fff") + ",";
+            // Ticks are 10 ms each, so a count of 250 gives the start time plus 2.5 s.
+            new_log_data = log_start_datetime.AddMilliseconds(log_10ms_ticks_from_start * 10).ToString("HH:mm:ss.fff") + ",";
             // The values are written with the current culture's ToString. In locales that use a
             // comma as the decimal mark, this adds extra CSV fields.
             new_log_data += real_Rpm.ToString() + ",";

@@ -158,9 +158,7 @@ namespace PellaTro
 							lb_config_status.Refresh();
 							byte[] local_data = new byte[256];
 							int i, j;
-							// knock_flag_delay is used as the preset count, 10. It drives the read
-							// loop, the write loop and the progress percentage.
-							for (i = 0; i < knock_flag_delay; i++) {
+							for (i = 0; i < 10; i++) {
 									j = 0;
 									// Draining here keeps the exact-133-byte test from being
 									// thrown off by stray stream bytes.
@@ -208,7 +206,7 @@ namespace PellaTro
 							}
 							// read_count counts the presets whose full reply passed the checks
 							// above, so success needs all ten.
-							if (read_count >= knock_flag_delay) {
+							if (read_count >= 10) {
 									config_read_from_device = true;
 									lb_config_status.ForeColor = System.Drawing.Color.White;
 									lb_config_status.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
@@ -272,7 +270,7 @@ namespace PellaTro
 							lb_config_status.Refresh();
 							byte[] local_data = new byte[256];
 							int i;
-							for (i = 0; i < knock_flag_delay; i++) {
+							for (i = 0; i < 10; i++) {
 									// Verify_Preset runs before serialising, so the values written
 									// are the corrected ones. This loop reads from the field
 									// myconfig, not from the newconfig parameter.
@@ -282,7 +280,7 @@ namespace PellaTro
 									lb_config_status.ForeColor = System.Drawing.Color.White;
 									// i * 10 gives 0..90%. The label never shows 100% while
 									// writing.
-									lb_config_status.Text = "Writing " + ((i * knock_flag_delay).ToString()) + "%";
+									lb_config_status.Text = "Writing " + ((i * 10).ToString()) + "%";
 									lb_config_status.Refresh();
 									Valralio.USB_Comms.sp.ReadExisting();
 									int j;

@@ -73,15 +73,13 @@ namespace PellaTro
             }
 
             chart_Realtime.Series(9).Clear();
-            // knock_flag_delay is used here as a series index for the rolling knock trace, next to
-            // series 9 for the threshold; it must stay a valid series index.
-            chart_Realtime.Series(knock_flag_delay).Clear();
+            chart_Realtime.Series(10).Clear();
             for (i = 0; i < 280; i++)
             {
                 // Rolling x values run from (0-280)/50 = -5.6 up to (279-280)/50 = -0.02, so the
                 // 280 seeded zero points fill the window before live data arrives.
                 chart_Realtime.Series(9).AddXY((i - 280.0) / 50, 0, "", chart_Realtime.Series(9).Color);
-                chart_Realtime.Series(knock_flag_delay).AddXY((i - 280.0) / 50, 0, "", chart_Realtime.Series(knock_flag_delay).Color);
+                chart_Realtime.Series(10).AddXY((i - 280.0) / 50, 0, "", chart_Realtime.Series(10).Color);
             }
             // Restarts the rolling x counter so new rolling points are placed after the seeded
             // window.
@@ -378,11 +376,11 @@ namespace PellaTro
                 // chart_x_cnt / 50 advances x by 1/50 per call. At the 50Hz refresh this is about
                 // one unit per second, if chart_x_cnt is integral this division truncates.
                 chart_Realtime.Series(9).AddXY(chart_x_cnt / 50, real_KnockThreshold, "", chart_Realtime.Series(9).Color);
-                chart_Realtime.Series(knock_flag_delay).AddXY(chart_x_cnt / 50, (double)real_KnockLevel[0], "", chart_Realtime.Series(knock_flag_delay).Color);
+                chart_Realtime.Series(10).AddXY(chart_x_cnt / 50, real_KnockLevel[0], "", chart_Realtime.Series(10).Color);
                 // Removing the oldest point after each add keeps every rolling series at exactly
                 // 280 points, so the window slides rather than grows.
                 chart_Realtime.Series(9).Delete(0);
-                chart_Realtime.Series(knock_flag_delay).Delete(0);
+                chart_Realtime.Series(10).Delete(0);
                 chart_x_cnt++;
             }
             else
@@ -584,11 +582,11 @@ namespace PellaTro
             {
                 // Series 0 to 8 are the per-cylinder and threshold peak traces by RPM, and series
                 // 11 is the editable threshold line. They are hidden in rolling mode, where only
-                // series 9 and the knock_flag_delay series are shown.
+                // series 9 and 10 are shown.
                 for (i = 0; i < 9; i++)
                     chart_Realtime.Series(i).Active = false;
                 chart_Realtime.Series(9).Active = true;
-                chart_Realtime.Series(knock_flag_delay).Active = true;
+                chart_Realtime.Series(10).Active = true;
                 chart_Realtime.Series(11).Active = false;
                 chart_Realtime.Axis.Bottom.AutomaticMinimum = true;
                 chart_Realtime.Axis.Bottom.AutomaticMaximum = true;
@@ -599,7 +597,7 @@ namespace PellaTro
             else
             {
                 chart_Realtime.Series(9).Active = false;
-                chart_Realtime.Series(knock_flag_delay).Active = false;
+                chart_Realtime.Series(10).Active = false;
                 for (i = 0; i < 9; i++)
                     chart_Realtime.Series(i).Active = true;
                 chart_Realtime.Series(11).Active = true;

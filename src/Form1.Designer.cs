@@ -475,7 +475,7 @@ namespace PellaTro
             this.chart_Realtime.Name = "chart_Realtime";
             this.chart_Realtime.Size = new System.Drawing.Size(832, 404);
             this.chart_Realtime.TabIndex = 7;
-            this.chart_Realtime.OnCursorToolChange += new AxTeeChart.ITChartEvents_OnCursorToolChangeEventHandler(this.axTChart1_OnCursorToolChange);
+            this.chart_Realtime.OnCursorToolChange += new AxTeeChart.ITChartEvents_OnCursorToolChangeEventHandler(this.chart_Realtime_OnCursorToolChange);
             this.chart_Realtime.OnDragPointToolDragPoint += new AxTeeChart.ITChartEvents_OnDragPointToolDragPointEventHandler(this.chart_Realtime_OnDragPointToolDragPoint);
             // groupControl11
             this.groupControl11.Controls.Add(this.bt_realtime_x_axis);

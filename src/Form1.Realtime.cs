@@ -87,7 +87,7 @@ namespace PellaTro
         }
 
         /// <summary>
-        /// Called by button1_Click.
+        /// Called by bt_realtime_connect_Click.
         /// This data is read from the "real-time" buffer.
         /// </summary>
         private void Start_Stop_Realtime()

@@ -537,7 +537,7 @@ namespace PellaTro
             bitmap.Dispose();
         }
 
-        private void axTChart1_OnCursorToolChange(object sender, AxTeeChart.ITChartEvents_OnCursorToolChangeEvent e)
+        private void chart_Realtime_OnCursorToolChange(object sender, AxTeeChart.ITChartEvents_OnCursorToolChangeEvent e)
         {
             // Only done in rpm mode. When the chart is rolling the X axis is time, so an rpm label
             // would be meaningless.

@@ -343,7 +343,7 @@ namespace PellaTro
                         // A block is accepted only if the checksum, the echoed cylinder index, and
                         // the 'K','L' header all match. Otherwise knock_log keeps its previous
                         // contents for that cylinder.
-                        if ((chk == buffer[515]) && (buffer[2] == i) && (buffer[0] == (byte)('K')) && (buffer[1] == (byte)('L')))
+                        if ((chk == buffer[515]) && (buffer[2] == i) && (buffer[0] == 'K') && (buffer[1] == 'L'))
                         {
                             // The first 256 data bytes are the level map, stored in rows 0 to 7.
                             // The second 256 are the count map, stored in rows 8 to 15. Cylinder i
@@ -564,7 +564,7 @@ namespace PellaTro
                     if (USB_Comms.sp.BytesToRead >= 2)
                     {
                         USB_Comms.Read_Received_Data(ref buffer, 2);
-                        if ((buffer[0] == (byte)('E')) && (buffer[1] == (byte)('R')))
+                        if ((buffer[0] == 'E') && (buffer[1] == 'R'))
                         {
                             ok_erase = 1;
                         }
@@ -625,8 +625,8 @@ namespace PellaTro
                     // minimum below are applied on top of a range that already holds both.
                     ax_chart_Log1.Axis.Left.Maximum = 10000;
                     ax_chart_Log1.Axis.Left.Minimum = -10000;
-                    ax_chart_Log1.Axis.Left.Maximum = (double)(Get_Sensor_Value_At_5V());
-                    ax_chart_Log1.Axis.Left.Minimum = (double)(Get_Sensor_Value_At_0V());
+                    ax_chart_Log1.Axis.Left.Maximum = Get_Sensor_Value_At_5V();
+                    ax_chart_Log1.Axis.Left.Minimum = Get_Sensor_Value_At_0V();
                     double delta = ax_chart_Log1.Axis.Left.Maximum - ax_chart_Log1.Axis.Left.Minimum;
                     // Sixteen steps match the 16 load rows of the log grid. For example, a range
                     // of 0 to 100 gives an increment of 6.25.
@@ -742,7 +742,7 @@ namespace PellaTro
                                          RunWorkerCompletedEventArgs e)
         {
             // Reports how many firmware lines were accepted out of the total in the file.
-            lb_update_status.Text = "Updated:" + ((int)USB_Comms.LinesOk).ToString() + " out of:" + USB_Comms.FileLines.ToString();
+            lb_update_status.Text = "Updated:" + USB_Comms.LinesOk.ToString() + " out of:" + USB_Comms.FileLines.ToString();
             bt_update_firmware.Enabled = true;
             tb_firmware_release_notes.Text = release_notes + USB_Comms.programming_log;
         }
@@ -752,8 +752,7 @@ namespace PellaTro
         private void Load_Release_Notes()
         {
             string release_notes_source = AppDomain.CurrentDomain.BaseDirectory + @"Release Notes.txt";
-            string textfromfile = (System.IO.File.ReadAllText(release_notes_source));
-            tb_firmware_release_notes.Text = textfromfile;
+            tb_firmware_release_notes.Text = System.IO.File.ReadAllText(release_notes_source);
         }
 
 
@@ -1058,7 +1057,7 @@ namespace PellaTro
             // Busy-waits rather than sleeps. The calling thread, usually the UI thread, stays
             // fully blocked for the whole period.
             stopwatch.Restart();
-            do { } while (stopwatch.ElapsedMilliseconds < (long)ms);
+            do { } while (stopwatch.ElapsedMilliseconds < ms);
         }
 
     }

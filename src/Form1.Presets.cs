@@ -342,7 +342,7 @@ namespace PellaTro
 							}
 							// 160 = 10 presets × 16 blocks. The 'PFL' command is sent only when
 							// every block was acknowledged.
-							if (written >= (160)) {
+							if (written >= 160) {
 									lb_config_status.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
 									lb_config_status.ForeColor = System.Drawing.Color.White;
 									lb_config_status.Text = "Programmed.";
@@ -356,7 +356,7 @@ namespace PellaTro
 							else {
 									lb_config_status.BackColor = System.Drawing.Color.Red;
 									lb_config_status.ForeColor = System.Drawing.Color.White;
-									lb_config_status.Text = ((160) - written).ToString() + " failed.";
+									lb_config_status.Text = (160 - written).ToString() + " failed.";
 									lb_config_status.Refresh();
 							}
 							if (error > 0) {
@@ -398,14 +398,7 @@ namespace PellaTro
 			// An error of 0 alone lets the check go ahead. If the read failed, 1000 takes the last
 			// branch below.
 			if (error == 0) {
-					int i;
-					for (i = 0; i < 1280; i++) {
-							byte a, b;
-							a = myconfig.fram_data[i];
-							b = verify_config.fram_data[i];
-					}
-					// Only whole-collection checksums are compared. The byte loop above reads
-					// values but compares nothing.
+					// Only whole-collection checksums are compared.
 					if (myconfig.Checksum() == verify_config.Checksum()) {
 							lb_config_status.Text = "Verified.";
 							lb_config_status.Refresh();

@@ -785,13 +785,12 @@ namespace PellaTro
         /// <returns></returns>
         private double Get_Sensor_Value_At_0V()
         {
-            double x1 = (double)Properties.Settings.Default.load_sensor_mV1;
-            double y1 = (double)Properties.Settings.Default.load_sensor_output1;
-            double x2 = (double)Properties.Settings.Default.load_sensor_mV2;
-            double y2 = (double)Properties.Settings.Default.load_sensor_output2;
-            double slope = ((double)y2 - y1) / ((double)x2 - x1);
-            double result = y2 - slope * (double)x2;
-            return result;
+            double x1 = Properties.Settings.Default.load_sensor_mV1;
+            double y1 = Properties.Settings.Default.load_sensor_output1;
+            double x2 = Properties.Settings.Default.load_sensor_mV2;
+            double y2 = Properties.Settings.Default.load_sensor_output2;
+            double slope = (y2 - y1) / (x2 - x1);
+            return y2 - slope * x2;
         }
 
         /// <summary>
@@ -800,12 +799,11 @@ namespace PellaTro
         /// <returns></returns>
         private double Get_Sensor_Value_At_5V()
         {
-            double x1 = (double)Properties.Settings.Default.load_sensor_mV1;
-            double y1 = (double)Properties.Settings.Default.load_sensor_output1;
-            double x2 = (double)Properties.Settings.Default.load_sensor_mV2;
-            double y2 = (double)Properties.Settings.Default.load_sensor_output2;
-            double result = ((double)y2 - y1) / ((double)x2 - x1) * ((double)5000 - x1) + (double)y1;
-            return result;
+            double x1 = Properties.Settings.Default.load_sensor_mV1;
+            double y1 = Properties.Settings.Default.load_sensor_output1;
+            double x2 = Properties.Settings.Default.load_sensor_mV2;
+            double y2 = Properties.Settings.Default.load_sensor_output2;
+            return (y2 - y1) / (x2 - x1) * (5000 - x1) + y1;
         }
     }
 }

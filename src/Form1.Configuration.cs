@@ -390,20 +390,20 @@ namespace PellaTro
 
         private void lb_config_preset_name_Click(object sender, EventArgs e)
         {
-            var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+            var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-            fa.Disable_DropBox();
+            data_input.Disable_DropBox();
 
-            fa.Clear_Data();
+            data_input.Clear_Data();
             // The mask limits the name to ten alphanumeric characters, forced to upper case.
-            fa.mtb_data.Mask = ">AAAAAAAAAA";
-            fa.mtb_data.Text = myconfig.AllConfigs[current_preset].sname;
-            fa.mtb_data.SelectAll();
-            fa.Set_Title("  Select Preset Name:");
+            data_input.mtb_data.Mask = ">AAAAAAAAAA";
+            data_input.mtb_data.Text = myconfig.AllConfigs[current_preset].sname;
+            data_input.mtb_data.SelectAll();
+            data_input.Set_Title("  Select Preset Name:");
             Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-            fa.Location = position;
-            fa.ShowDialog();
-            myconfig.AllConfigs[current_preset].sname = fa.mtb_data.Text;
+            data_input.Location = position;
+            data_input.ShowDialog();
+            myconfig.AllConfigs[current_preset].sname = data_input.mtb_data.Text;
             // convert
             myconfig.AllConfigs[current_preset].Convert_String_Settings_to_Bytes();
             myconfig.AllConfigs[current_preset].Verify_Preset();
@@ -413,25 +413,25 @@ namespace PellaTro
 
         private void lb_config_knock_frequency_Click(object sender, EventArgs e)
         {
-            var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+            var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-            fa.Clear_Data();
+            data_input.Clear_Data();
             for (int i = 0; i < myconfig.values_knock_freq.Count(); i++)
             {
-                fa.Add_Item(myconfig.values_knock_freq[i].ToString() + "Hz " + myconfig.values_knock_bore[i].ToString() + "mm");
+                data_input.Add_Item(myconfig.values_knock_freq[i].ToString() + "Hz " + myconfig.values_knock_bore[i].ToString() + "mm");
             }
             // The stored knock_freq is offset by 22 from the list index. A stored value of 22
             // selects the first entry, and a value below 22 gives a negative index.
-            fa.result_index = myconfig.AllConfigs[current_preset].knock_freq - 22;
+            data_input.result_index = myconfig.AllConfigs[current_preset].knock_freq - 22;
 
-            fa.Set_Title("  Select Knock Detection Frequency:");
+            data_input.Set_Title("  Select Knock Detection Frequency:");
             Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-            fa.Location = position;
-            fa.initial_selected_index = myconfig.AllConfigs[current_preset].knock_freq - 22;
-            fa.ShowDialog();
+            data_input.Location = position;
+            data_input.initial_selected_index = myconfig.AllConfigs[current_preset].knock_freq - 22;
+            data_input.ShowDialog();
             // Whatever result_index holds after the dialog closes is stored. If the dialog was
             // dismissed, this should be the index set above.
-            myconfig.AllConfigs[current_preset].knock_freq = (byte)(fa.result_index + 22);
+            myconfig.AllConfigs[current_preset].knock_freq = (byte)(data_input.result_index + 22);
             myconfig.AllConfigs[current_preset].Verify_Preset();
             // refresh display
             Display_Preset(myconfig, current_preset);
@@ -439,22 +439,22 @@ namespace PellaTro
 
         private void lb_config_gain1_Click(object sender, EventArgs e)
         {
-            var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+            var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-            fa.Clear_Data();
+            data_input.Clear_Data();
             for (int i = 0; i < myconfig.values_knock_gain.Count(); i++)
             {
-                fa.Add_Item(myconfig.values_knock_gain[i].ToString());
+                data_input.Add_Item(myconfig.values_knock_gain[i].ToString());
             }
-            fa.result_index = myconfig.AllConfigs[current_preset].knock_gain1;
+            data_input.result_index = myconfig.AllConfigs[current_preset].knock_gain1;
 
-            fa.Set_Title("  Select Knock Sensor 1 Gain:");
+            data_input.Set_Title("  Select Knock Sensor 1 Gain:");
             Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-            fa.Location = position;
-            fa.initial_selected_index = myconfig.AllConfigs[current_preset].knock_gain1;
-            fa.ShowDialog();
+            data_input.Location = position;
+            data_input.initial_selected_index = myconfig.AllConfigs[current_preset].knock_gain1;
+            data_input.ShowDialog();
             // Gains are stored as indexes into values_knock_gain, not as gain values.
-            myconfig.AllConfigs[current_preset].knock_gain1 = (byte)fa.result_index;
+            myconfig.AllConfigs[current_preset].knock_gain1 = (byte)data_input.result_index;
             myconfig.AllConfigs[current_preset].Verify_Preset();
             // refresh display
             Display_Preset(myconfig, current_preset);
@@ -462,21 +462,21 @@ namespace PellaTro
 
         private void lb_config_gain2_Click(object sender, EventArgs e)
         {
-            var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+            var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-            fa.Clear_Data();
+            data_input.Clear_Data();
             for (int i = 0; i < myconfig.values_knock_gain.Count(); i++)
             {
-                fa.Add_Item(myconfig.values_knock_gain[i].ToString());
+                data_input.Add_Item(myconfig.values_knock_gain[i].ToString());
             }
-            fa.result_index = myconfig.AllConfigs[current_preset].knock_gain2;
+            data_input.result_index = myconfig.AllConfigs[current_preset].knock_gain2;
 
-            fa.Set_Title("  Select Knock Sensor 2 Gain:");
+            data_input.Set_Title("  Select Knock Sensor 2 Gain:");
             Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-            fa.Location = position;
-            fa.initial_selected_index = myconfig.AllConfigs[current_preset].knock_gain2;
-            fa.ShowDialog();
-            myconfig.AllConfigs[current_preset].knock_gain2 = (byte)fa.result_index;
+            data_input.Location = position;
+            data_input.initial_selected_index = myconfig.AllConfigs[current_preset].knock_gain2;
+            data_input.ShowDialog();
+            myconfig.AllConfigs[current_preset].knock_gain2 = (byte)data_input.result_index;
             myconfig.AllConfigs[current_preset].Verify_Preset();
             // refresh display
             Display_Preset(myconfig, current_preset);
@@ -484,24 +484,24 @@ namespace PellaTro
 
         private void lb_config_trigger_mode_Click(object sender, EventArgs e)
         {
-            var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+            var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-            fa.Clear_Data();
+            data_input.Clear_Data();
             // The loop reads exactly nine entries, so values_trigger_mode must hold at least nine.
             for (int i = 0; i < 9; i++)
             {
-                fa.Add_Item(myconfig.values_trigger_mode[i]);
+                data_input.Add_Item(myconfig.values_trigger_mode[i]);
             }
             // The trigger mode index is stored in cylinders, and it also sets the mask width for
             // the firing order and cylinder sensor fields below.
-            fa.result_index = myconfig.AllConfigs[current_preset].cylinders;
+            data_input.result_index = myconfig.AllConfigs[current_preset].cylinders;
 
-            fa.Set_Title("  Select Trigger Mode:");
+            data_input.Set_Title("  Select Trigger Mode:");
             Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-            fa.Location = position;
-            fa.initial_selected_index = myconfig.AllConfigs[current_preset].cylinders;
-            fa.ShowDialog();
-            myconfig.AllConfigs[current_preset].cylinders = (byte)fa.result_index;
+            data_input.Location = position;
+            data_input.initial_selected_index = myconfig.AllConfigs[current_preset].cylinders;
+            data_input.ShowDialog();
+            myconfig.AllConfigs[current_preset].cylinders = (byte)data_input.result_index;
             myconfig.AllConfigs[current_preset].Verify_Preset();
             // refresh display
             Display_Preset(myconfig, current_preset);
@@ -509,21 +509,21 @@ namespace PellaTro
 
         private void lb_config_trigger_edge_Click(object sender, EventArgs e)
         {
-            var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+            var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-            fa.Clear_Data();
+            data_input.Clear_Data();
             for (int i = 0; i < myconfig.values_trigger_edge.Count(); i++)
             {
-                fa.Add_Item(myconfig.values_trigger_edge[i].ToString());
+                data_input.Add_Item(myconfig.values_trigger_edge[i].ToString());
             }
-            fa.result_index = myconfig.AllConfigs[current_preset].trigger_edge;
+            data_input.result_index = myconfig.AllConfigs[current_preset].trigger_edge;
 
-            fa.Set_Title("  Select Trigger Edge:");
+            data_input.Set_Title("  Select Trigger Edge:");
             Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-            fa.Location = position;
-            fa.initial_selected_index = myconfig.AllConfigs[current_preset].trigger_edge;
-            fa.ShowDialog();
-            myconfig.AllConfigs[current_preset].trigger_edge = (byte)fa.result_index;
+            data_input.Location = position;
+            data_input.initial_selected_index = myconfig.AllConfigs[current_preset].trigger_edge;
+            data_input.ShowDialog();
+            myconfig.AllConfigs[current_preset].trigger_edge = (byte)data_input.result_index;
             myconfig.AllConfigs[current_preset].Verify_Preset();
             // refresh display
             Display_Preset(myconfig, current_preset);
@@ -531,22 +531,22 @@ namespace PellaTro
 
         private void lb_config_pulses_per_cycle_Click(object sender, EventArgs e)
         {
-            var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+            var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-            fa.Clear_Data();
+            data_input.Clear_Data();
             for (int i = 1; i < 9; i++)
             {
-                fa.Add_Item(i.ToString());
+                data_input.Add_Item(i.ToString());
             }
             // Pulses are stored as 1..8, and the list index is 0..7, hence the offset of 1.
-            fa.result_index = myconfig.AllConfigs[current_preset].pulses_per_cycle - 1;
+            data_input.result_index = myconfig.AllConfigs[current_preset].pulses_per_cycle - 1;
 
-            fa.Set_Title("  Select Pulses per Cycle:");
+            data_input.Set_Title("  Select Pulses per Cycle:");
             Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-            fa.Location = position;
-            fa.initial_selected_index = myconfig.AllConfigs[current_preset].pulses_per_cycle - 1;
-            fa.ShowDialog();
-            myconfig.AllConfigs[current_preset].pulses_per_cycle = (byte)(fa.result_index + 1);
+            data_input.Location = position;
+            data_input.initial_selected_index = myconfig.AllConfigs[current_preset].pulses_per_cycle - 1;
+            data_input.ShowDialog();
+            myconfig.AllConfigs[current_preset].pulses_per_cycle = (byte)(data_input.result_index + 1);
             myconfig.AllConfigs[current_preset].Verify_Preset();
             // refresh display
             Display_Preset(myconfig, current_preset);
@@ -557,11 +557,11 @@ namespace PellaTro
             // When cylinders is 0, the firing order cannot be edited.
             if (myconfig.AllConfigs[current_preset].cylinders > 0)
             {
-                var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+                var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-                fa.Disable_DropBox();
+                data_input.Disable_DropBox();
 
-                fa.Clear_Data();
+                data_input.Clear_Data();
                 // Builds one digit slot per cylinder, separated by spaces. For example, 4
                 // cylinders give "0 0 0 0".
                 string format_template = "0";
@@ -570,15 +570,15 @@ namespace PellaTro
                     format_template = format_template + " 0";
                 }
 
-                fa.mtb_data.Mask = format_template;
-                fa.mtb_data.Text = myconfig.AllConfigs[current_preset].sfiring_order;
-                fa.Set_Title("  Select Firing Order:");
+                data_input.mtb_data.Mask = format_template;
+                data_input.mtb_data.Text = myconfig.AllConfigs[current_preset].sfiring_order;
+                data_input.Set_Title("  Select Firing Order:");
 
                 Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-                fa.Location = position;
+                data_input.Location = position;
 
-                fa.ShowDialog();
-                myconfig.AllConfigs[current_preset].sfiring_order = fa.mtb_data.Text;
+                data_input.ShowDialog();
+                myconfig.AllConfigs[current_preset].sfiring_order = data_input.mtb_data.Text;
                 myconfig.AllConfigs[current_preset].Convert_String_Settings_to_Bytes();
                 myconfig.AllConfigs[current_preset].Verify_Preset();
                 // refresh display
@@ -590,27 +590,27 @@ namespace PellaTro
         {
             if (myconfig.AllConfigs[current_preset].cylinders > 0)
             {
-                var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+                var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-                fa.Disable_DropBox();
+                data_input.Disable_DropBox();
 
-                fa.Clear_Data();
+                data_input.Clear_Data();
                 string format_template = "0";
                 for (int i = 1; i < myconfig.AllConfigs[current_preset].cylinders; i++)
                 {
                     format_template = format_template + " 0";
                 }
 
-                fa.mtb_data.Mask = format_template;
-                fa.mtb_data.Text = myconfig.AllConfigs[current_preset].scylinder_sensor;
-                fa.mtb_data.SelectAll();
-                fa.Set_Title("  Select Cylinder Sensor:");
+                data_input.mtb_data.Mask = format_template;
+                data_input.mtb_data.Text = myconfig.AllConfigs[current_preset].scylinder_sensor;
+                data_input.mtb_data.SelectAll();
+                data_input.Set_Title("  Select Cylinder Sensor:");
 
                 Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-                fa.Location = position;
+                data_input.Location = position;
 
-                fa.ShowDialog();
-                myconfig.AllConfigs[current_preset].scylinder_sensor = fa.mtb_data.Text;
+                data_input.ShowDialog();
+                myconfig.AllConfigs[current_preset].scylinder_sensor = data_input.mtb_data.Text;
                 myconfig.AllConfigs[current_preset].Convert_String_Settings_to_Bytes();
                 myconfig.AllConfigs[current_preset].Verify_Preset();
                 // refresh display
@@ -620,21 +620,21 @@ namespace PellaTro
 
         private void lb_config_rpm_range_Click(object sender, EventArgs e)
         {
-            var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+            var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-            fa.Clear_Data();
+            data_input.Clear_Data();
             for (int i = 0; i < myconfig.values_rpm_range.Count(); i++)
             {
-                fa.Add_Item(myconfig.values_rpm_range[i].ToString());
+                data_input.Add_Item(myconfig.values_rpm_range[i].ToString());
             }
-            fa.result_index = myconfig.AllConfigs[current_preset].rpm_range;
+            data_input.result_index = myconfig.AllConfigs[current_preset].rpm_range;
 
-            fa.Set_Title("  Select Rpm Range for Graphs:");
+            data_input.Set_Title("  Select Rpm Range for Graphs:");
             Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-            fa.Location = position;
-            fa.initial_selected_index = myconfig.AllConfigs[current_preset].rpm_range;
-            fa.ShowDialog();
-            myconfig.AllConfigs[current_preset].rpm_range = (byte)fa.result_index;
+            data_input.Location = position;
+            data_input.initial_selected_index = myconfig.AllConfigs[current_preset].rpm_range;
+            data_input.ShowDialog();
+            myconfig.AllConfigs[current_preset].rpm_range = (byte)data_input.result_index;
             myconfig.AllConfigs[current_preset].Verify_Preset();
             // refresh display
             Display_Preset(myconfig, current_preset);
@@ -642,21 +642,21 @@ namespace PellaTro
 
         private void lb_config_anout1_Click(object sender, EventArgs e)
         {
-            var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+            var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-            fa.Clear_Data();
+            data_input.Clear_Data();
             for (int i = 0; i < myconfig.values_an_out.Count(); i++)
             {
-                fa.Add_Item(myconfig.values_an_out[i].ToString());
+                data_input.Add_Item(myconfig.values_an_out[i].ToString());
             }
-            fa.result_index = myconfig.AllConfigs[current_preset].analog1_type;
+            data_input.result_index = myconfig.AllConfigs[current_preset].analog1_type;
 
-            fa.Set_Title("  Select Analog Output 1 Type:");
+            data_input.Set_Title("  Select Analog Output 1 Type:");
             Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-            fa.Location = position;
-            fa.initial_selected_index = myconfig.AllConfigs[current_preset].analog1_type;
-            fa.ShowDialog();
-            myconfig.AllConfigs[current_preset].analog1_type = (byte)fa.result_index;
+            data_input.Location = position;
+            data_input.initial_selected_index = myconfig.AllConfigs[current_preset].analog1_type;
+            data_input.ShowDialog();
+            myconfig.AllConfigs[current_preset].analog1_type = (byte)data_input.result_index;
             myconfig.AllConfigs[current_preset].Verify_Preset();
             // refresh display
             Display_Preset(myconfig, current_preset);
@@ -664,21 +664,21 @@ namespace PellaTro
 
         private void lb_config_anout2_Click(object sender, EventArgs e)
         {
-            var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+            var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-            fa.Clear_Data();
+            data_input.Clear_Data();
             for (int i = 0; i < myconfig.values_an_out.Count(); i++)
             {
-                fa.Add_Item(myconfig.values_an_out[i].ToString());
+                data_input.Add_Item(myconfig.values_an_out[i].ToString());
             }
-            fa.result_index = myconfig.AllConfigs[current_preset].analog2_type;
+            data_input.result_index = myconfig.AllConfigs[current_preset].analog2_type;
 
-            fa.Set_Title("  Select Analog Output 2 Type:");
+            data_input.Set_Title("  Select Analog Output 2 Type:");
             Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-            fa.Location = position;
-            fa.initial_selected_index = myconfig.AllConfigs[current_preset].analog2_type;
-            fa.ShowDialog();
-            myconfig.AllConfigs[current_preset].analog2_type = (byte)fa.result_index;
+            data_input.Location = position;
+            data_input.initial_selected_index = myconfig.AllConfigs[current_preset].analog2_type;
+            data_input.ShowDialog();
+            myconfig.AllConfigs[current_preset].analog2_type = (byte)data_input.result_index;
             myconfig.AllConfigs[current_preset].Verify_Preset();
             // refresh display
             Display_Preset(myconfig, current_preset);
@@ -686,21 +686,21 @@ namespace PellaTro
 
         private void lb_config_an_freq_Click(object sender, EventArgs e)
         {
-            var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+            var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-            fa.Clear_Data();
+            data_input.Clear_Data();
             for (int i = 0; i < myconfig.values_an_freq.Count(); i++)
             {
-                fa.Add_Item(myconfig.values_an_freq[i].ToString());
+                data_input.Add_Item(myconfig.values_an_freq[i].ToString());
             }
-            fa.result_index = myconfig.AllConfigs[current_preset].analog_frequency;
+            data_input.result_index = myconfig.AllConfigs[current_preset].analog_frequency;
 
-            fa.Set_Title("  Select Analog Output Frequency:");
+            data_input.Set_Title("  Select Analog Output Frequency:");
             Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-            fa.Location = position;
-            fa.initial_selected_index = myconfig.AllConfigs[current_preset].analog_frequency;
-            fa.ShowDialog();
-            myconfig.AllConfigs[current_preset].analog_frequency = (byte)fa.result_index;
+            data_input.Location = position;
+            data_input.initial_selected_index = myconfig.AllConfigs[current_preset].analog_frequency;
+            data_input.ShowDialog();
+            myconfig.AllConfigs[current_preset].analog_frequency = (byte)data_input.result_index;
             myconfig.AllConfigs[current_preset].Verify_Preset();
             // refresh display
             Display_Preset(myconfig, current_preset);
@@ -712,21 +712,21 @@ namespace PellaTro
         /// </summary>
         private void lb_config_can_id_Click(object sender, EventArgs e)
         {
-            var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+            var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-            fa.Clear_Data();
+            data_input.Clear_Data();
             for (int i = 0; i < myconfig.values_can_modes.Count(); i++)
             {
-                fa.Add_Item(myconfig.values_can_modes[i].ToString());
+                data_input.Add_Item(myconfig.values_can_modes[i].ToString());
             }
-            fa.result_index = myconfig.AllConfigs[current_preset].can_mode;
+            data_input.result_index = myconfig.AllConfigs[current_preset].can_mode;
 
-            fa.Set_Title("  Select CAN BUS Mode:");
+            data_input.Set_Title("  Select CAN BUS Mode:");
             Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-            fa.Location = position;
-            fa.initial_selected_index = myconfig.AllConfigs[current_preset].can_mode;
-            fa.ShowDialog();
-            myconfig.AllConfigs[current_preset].can_mode = (byte)fa.result_index;
+            data_input.Location = position;
+            data_input.initial_selected_index = myconfig.AllConfigs[current_preset].can_mode;
+            data_input.ShowDialog();
+            myconfig.AllConfigs[current_preset].can_mode = (byte)data_input.result_index;
             myconfig.AllConfigs[current_preset].Verify_Preset();
             // refresh display
             Display_Preset(myconfig, current_preset);
@@ -734,21 +734,21 @@ namespace PellaTro
 
         private void lb_config_can_mode_Click(object sender, EventArgs e)
         {
-            var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+            var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-            fa.Clear_Data();
+            data_input.Clear_Data();
             for (int i = 0; i < myconfig.values_can_modes.Count(); i++)
             {
-                fa.Add_Item(myconfig.values_can_modes[i].ToString());
+                data_input.Add_Item(myconfig.values_can_modes[i].ToString());
             }
-            fa.result_index = myconfig.AllConfigs[current_preset].can_mode;
+            data_input.result_index = myconfig.AllConfigs[current_preset].can_mode;
 
-            fa.Set_Title("  Select CAN BUS Mode:");
+            data_input.Set_Title("  Select CAN BUS Mode:");
             Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-            fa.Location = position;
-            fa.initial_selected_index = myconfig.AllConfigs[current_preset].can_mode;
-            fa.ShowDialog();
-            myconfig.AllConfigs[current_preset].can_mode = (byte)fa.result_index;
+            data_input.Location = position;
+            data_input.initial_selected_index = myconfig.AllConfigs[current_preset].can_mode;
+            data_input.ShowDialog();
+            myconfig.AllConfigs[current_preset].can_mode = (byte)data_input.result_index;
             myconfig.AllConfigs[current_preset].Verify_Preset();
             // refresh display
             Display_Preset(myconfig, current_preset);
@@ -787,21 +787,21 @@ namespace PellaTro
 
         private void lb_config_audio_filter_Click(object sender, EventArgs e)
         {
-            var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+            var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-            fa.Clear_Data();
+            data_input.Clear_Data();
             for (int i = 0; i < myconfig.values_audio_filter.Count(); i++)
             {
-                fa.Add_Item(myconfig.values_audio_filter[i].ToString());
+                data_input.Add_Item(myconfig.values_audio_filter[i].ToString());
             }
-            fa.result_index = myconfig.AllConfigs[current_preset].sound_filter;
+            data_input.result_index = myconfig.AllConfigs[current_preset].sound_filter;
 
-            fa.Set_Title("  Select Audio Filter:");
+            data_input.Set_Title("  Select Audio Filter:");
             Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-            fa.Location = position;
-            fa.initial_selected_index = myconfig.AllConfigs[current_preset].sound_filter;
-            fa.ShowDialog();
-            myconfig.AllConfigs[current_preset].sound_filter = (byte)fa.result_index;
+            data_input.Location = position;
+            data_input.initial_selected_index = myconfig.AllConfigs[current_preset].sound_filter;
+            data_input.ShowDialog();
+            myconfig.AllConfigs[current_preset].sound_filter = (byte)data_input.result_index;
             myconfig.AllConfigs[current_preset].Verify_Preset();
             // refresh display
             Display_Preset(myconfig, current_preset);
@@ -809,21 +809,21 @@ namespace PellaTro
 
         private void lb_config_audio_mix_Click(object sender, EventArgs e)
         {
-            var fa = new Valralio.DataTypes.Data_Input_Window_dropbox();
+            var data_input = new Valralio.DataTypes.Data_Input_Window_dropbox();
 
-            fa.Clear_Data();
+            data_input.Clear_Data();
             for (int i = 0; i < myconfig.values_audio_mix.Count(); i++)
             {
-                fa.Add_Item(myconfig.values_audio_mix[i].ToString());
+                data_input.Add_Item(myconfig.values_audio_mix[i].ToString());
             }
-            fa.result_index = myconfig.AllConfigs[current_preset].sound_mix;
+            data_input.result_index = myconfig.AllConfigs[current_preset].sound_mix;
 
-            fa.Set_Title("  Select Audio Mix:");
+            data_input.Set_Title("  Select Audio Mix:");
             Point position = new Point(Cursor.Position.X, Cursor.Position.Y);
-            fa.Location = position;
-            fa.initial_selected_index = myconfig.AllConfigs[current_preset].sound_mix;
-            fa.ShowDialog();
-            myconfig.AllConfigs[current_preset].sound_mix = (byte)fa.result_index;
+            data_input.Location = position;
+            data_input.initial_selected_index = myconfig.AllConfigs[current_preset].sound_mix;
+            data_input.ShowDialog();
+            myconfig.AllConfigs[current_preset].sound_mix = (byte)data_input.result_index;
             myconfig.AllConfigs[current_preset].Verify_Preset();
             // refresh display
             Display_Preset(myconfig, current_preset);

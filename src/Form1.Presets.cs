@@ -10,21 +10,21 @@ namespace PellaTro
     public partial class Form1 : Form
     {
 	private void lb_config_audio_warning_Click(object sender, EventArgs e) {
-			Data_Input_Window_dropbox rpm_Input_Window = new Data_Input_Window_dropbox();
-			rpm_Input_Window.Clear_Data();
+			Data_Input_Window_dropbox data_input = new Data_Input_Window_dropbox();
+			data_input.Clear_Data();
 			int x;
 			for (x = 0; x < myconfig.values_audio_warning.Count(); x++) {
-					rpm_Input_Window.Add_Item(myconfig.values_audio_warning[x].ToString());
+					data_input.Add_Item(myconfig.values_audio_warning[x].ToString());
 			}
-			rpm_Input_Window.result_index = myconfig.AllConfigs[current_preset].sound_warning;
-			rpm_Input_Window.Set_Title("  Select Audio Warning:");
+			data_input.result_index = myconfig.AllConfigs[current_preset].sound_warning;
+			data_input.Set_Title("  Select Audio Warning:");
 			System.Drawing.Point ScreenPos = new System.Drawing.Point(Cursor.Position.X, Cursor.Position.Y);
-			rpm_Input_Window.Location = ScreenPos;
-			rpm_Input_Window.initial_selected_index = myconfig.AllConfigs[current_preset].sound_warning;
-			rpm_Input_Window.ShowDialog();
+			data_input.Location = ScreenPos;
+			data_input.initial_selected_index = myconfig.AllConfigs[current_preset].sound_warning;
+			data_input.ShowDialog();
 			// The stored byte is the list index itself, because the dialog items are built
 			// straight from values_audio_warning in order.
-			myconfig.AllConfigs[current_preset].sound_warning =(byte)( rpm_Input_Window.result_index);
+			myconfig.AllConfigs[current_preset].sound_warning = (byte)data_input.result_index;
 			// Verify_Preset runs after each edit, before the redraw, so the display shows the
 			// value as it was checked, not as it was picked.
 			myconfig.AllConfigs[current_preset].Verify_Preset();
@@ -32,100 +32,100 @@ namespace PellaTro
 	}
 
 	private void lb_config_audio_preamp_Click(object sender, EventArgs e) {
-			Data_Input_Window_dropbox rpm_Input_Window = new Data_Input_Window_dropbox();
-			rpm_Input_Window.Clear_Data();
+			Data_Input_Window_dropbox data_input = new Data_Input_Window_dropbox();
+			data_input.Clear_Data();
 			int x;
 			for (x = 0; x < myconfig.values_audio_preamp.Count(); x++) {
-					rpm_Input_Window.Add_Item(myconfig.values_audio_preamp[x].ToString());
+					data_input.Add_Item(myconfig.values_audio_preamp[x].ToString());
 			}
-			rpm_Input_Window.result_index = myconfig.AllConfigs[current_preset].sound_preamp;
-			rpm_Input_Window.Set_Title("  Select Audio Preamp level:");
+			data_input.result_index = myconfig.AllConfigs[current_preset].sound_preamp;
+			data_input.Set_Title("  Select Audio Preamp level:");
 			System.Drawing.Point ScreenPos = new System.Drawing.Point(Cursor.Position.X, Cursor.Position.Y);
-			rpm_Input_Window.Location = ScreenPos;
-			rpm_Input_Window.initial_selected_index = myconfig.AllConfigs[current_preset].sound_preamp;
-			rpm_Input_Window.ShowDialog();
-			myconfig.AllConfigs[current_preset].sound_preamp = (byte)(rpm_Input_Window.result_index);
+			data_input.Location = ScreenPos;
+			data_input.initial_selected_index = myconfig.AllConfigs[current_preset].sound_preamp;
+			data_input.ShowDialog();
+			myconfig.AllConfigs[current_preset].sound_preamp = (byte)data_input.result_index;
 			myconfig.AllConfigs[current_preset].Verify_Preset();
 			Display_Preset(myconfig, current_preset);
 	}
 
 	private void lb_config_alarm_level_yellow_Click(object sender, EventArgs e) {
-			Data_Input_Window_dropbox rpm_Input_Window = new Data_Input_Window_dropbox();
-			rpm_Input_Window.Clear_Data();
+			Data_Input_Window_dropbox data_input = new Data_Input_Window_dropbox();
+			data_input.Clear_Data();
 			int x;
 			for (x = 1; x < 255; x++) {
-					rpm_Input_Window.Add_Item(x.ToString());
+					data_input.Add_Item(x.ToString());
 			}
-			rpm_Input_Window.Add_Item("OFF");
-			rpm_Input_Window.result_index = myconfig.AllConfigs[current_preset].warning_yellow_level;
-			rpm_Input_Window.Set_Title("  Select Yellow Knock Level Alarm:");
+			data_input.Add_Item("OFF");
+			data_input.result_index = myconfig.AllConfigs[current_preset].warning_yellow_level;
+			data_input.Set_Title("  Select Yellow Knock Level Alarm:");
 			System.Drawing.Point ScreenPos = new System.Drawing.Point(Cursor.Position.X, Cursor.Position.Y);
-			rpm_Input_Window.Location = ScreenPos;
+			data_input.Location = ScreenPos;
 			// The list holds 1..254 at indices 0..253 and "OFF" at index 254. The stored value is
 			// therefore index + 1, and picking "OFF" stores 255, the disabled value that
 			// Display_Preset checks for.
-			rpm_Input_Window.initial_selected_index = (myconfig.AllConfigs[current_preset].warning_yellow_level-1);
-			rpm_Input_Window.ShowDialog();
+			data_input.initial_selected_index = (myconfig.AllConfigs[current_preset].warning_yellow_level-1);
+			data_input.ShowDialog();
 			// result_index is first set to the raw stored value above and then overwritten by the
 			// dialog. The stored byte is rebuilt as index + 1 from whatever the dialog returns.
-			myconfig.AllConfigs[current_preset].warning_yellow_level = (byte)(rpm_Input_Window.result_index + 1);
+			myconfig.AllConfigs[current_preset].warning_yellow_level = (byte)(data_input.result_index + 1);
 			myconfig.AllConfigs[current_preset].Verify_Preset();
 			Display_Preset(myconfig, current_preset);
 	}
 
 	private void lb_config_alarm_count_yellow_Click(object sender, EventArgs e) {
-			Data_Input_Window_dropbox rpm_Input_Window = new Data_Input_Window_dropbox();
-			rpm_Input_Window.Clear_Data();
+			Data_Input_Window_dropbox data_input = new Data_Input_Window_dropbox();
+			data_input.Clear_Data();
 			int x;
 			for (x = 1; x < 255; x++) {
-					rpm_Input_Window.Add_Item(x.ToString());
+					data_input.Add_Item(x.ToString());
 			}
-			rpm_Input_Window.Add_Item("OFF");
-			rpm_Input_Window.result_index = myconfig.AllConfigs[current_preset].warning_yellow_counter;
-			rpm_Input_Window.Set_Title("  Select Yellow Knock Count Alarm:");
+			data_input.Add_Item("OFF");
+			data_input.result_index = myconfig.AllConfigs[current_preset].warning_yellow_counter;
+			data_input.Set_Title("  Select Yellow Knock Count Alarm:");
 			System.Drawing.Point ScreenPos = new System.Drawing.Point(Cursor.Position.X, Cursor.Position.Y);
-			rpm_Input_Window.Location = ScreenPos;
-			rpm_Input_Window.initial_selected_index = myconfig.AllConfigs[current_preset].warning_yellow_counter - 1;
-			rpm_Input_Window.ShowDialog();
-			myconfig.AllConfigs[current_preset].warning_yellow_counter = (byte)(rpm_Input_Window.result_index + 1);
+			data_input.Location = ScreenPos;
+			data_input.initial_selected_index = myconfig.AllConfigs[current_preset].warning_yellow_counter - 1;
+			data_input.ShowDialog();
+			myconfig.AllConfigs[current_preset].warning_yellow_counter = (byte)(data_input.result_index + 1);
 			myconfig.AllConfigs[current_preset].Verify_Preset();
 			Display_Preset(myconfig, current_preset);
 	}
 
 	private void lb_config_alarm_level_red_Click(object sender, EventArgs e) {
-			Data_Input_Window_dropbox rpm_Input_Window = new Data_Input_Window_dropbox();
-			rpm_Input_Window.Clear_Data();
+			Data_Input_Window_dropbox data_input = new Data_Input_Window_dropbox();
+			data_input.Clear_Data();
 			int x;
 			for (x = 1; x < 255; x++) {
-					rpm_Input_Window.Add_Item(x.ToString());
+					data_input.Add_Item(x.ToString());
 			}
-			rpm_Input_Window.Add_Item("OFF");
-			rpm_Input_Window.result_index = myconfig.AllConfigs[current_preset].warning_red_level;
-			rpm_Input_Window.Set_Title("  Select Red Knock Level Alarm:");
+			data_input.Add_Item("OFF");
+			data_input.result_index = myconfig.AllConfigs[current_preset].warning_red_level;
+			data_input.Set_Title("  Select Red Knock Level Alarm:");
 			System.Drawing.Point ScreenPos = new System.Drawing.Point(Cursor.Position.X, Cursor.Position.Y);
-			rpm_Input_Window.Location = ScreenPos;
-			rpm_Input_Window.initial_selected_index = myconfig.AllConfigs[current_preset].warning_red_level - 1;
-			rpm_Input_Window.ShowDialog();
-			myconfig.AllConfigs[current_preset].warning_red_level = (byte)(rpm_Input_Window.result_index + 1);
+			data_input.Location = ScreenPos;
+			data_input.initial_selected_index = myconfig.AllConfigs[current_preset].warning_red_level - 1;
+			data_input.ShowDialog();
+			myconfig.AllConfigs[current_preset].warning_red_level = (byte)(data_input.result_index + 1);
 			myconfig.AllConfigs[current_preset].Verify_Preset();
 			Display_Preset(myconfig, current_preset);
 	}
 
 	private void lb_config_alarm_count_red_Click(object sender, EventArgs e) {
-			Data_Input_Window_dropbox rpm_Input_Window = new Data_Input_Window_dropbox();
-			rpm_Input_Window.Clear_Data();
+			Data_Input_Window_dropbox data_input = new Data_Input_Window_dropbox();
+			data_input.Clear_Data();
 			int x;
 			for (x = 1; x < 255; x++) {
-					rpm_Input_Window.Add_Item(x.ToString());
+					data_input.Add_Item(x.ToString());
 			}
-			rpm_Input_Window.Add_Item("OFF");
-			rpm_Input_Window.result_index = myconfig.AllConfigs[current_preset].warning_red_counter;
-			rpm_Input_Window.Set_Title("  Select Red Knock Count Alarm:");
+			data_input.Add_Item("OFF");
+			data_input.result_index = myconfig.AllConfigs[current_preset].warning_red_counter;
+			data_input.Set_Title("  Select Red Knock Count Alarm:");
 			System.Drawing.Point ScreenPos = new System.Drawing.Point(Cursor.Position.X, Cursor.Position.Y);
-			rpm_Input_Window.Location = ScreenPos;
-			rpm_Input_Window.initial_selected_index = myconfig.AllConfigs[current_preset].warning_red_counter - 1;
-			rpm_Input_Window.ShowDialog();
-			myconfig.AllConfigs[current_preset].warning_red_counter = (byte)(rpm_Input_Window.result_index + 1);
+			data_input.Location = ScreenPos;
+			data_input.initial_selected_index = myconfig.AllConfigs[current_preset].warning_red_counter - 1;
+			data_input.ShowDialog();
+			myconfig.AllConfigs[current_preset].warning_red_counter = (byte)(data_input.result_index + 1);
 			myconfig.AllConfigs[current_preset].Verify_Preset();
 			Display_Preset(myconfig, current_preset);
 	}

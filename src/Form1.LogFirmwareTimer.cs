@@ -336,9 +336,9 @@ namespace PellaTro
                         byte chk = 0;
                         // The checksum is the byte-wide sum of the 512 data bytes, buffer[3] to
                         // buffer[514], and wraps modulo 256. For example, 200 + 100 gives 44.
-                        for (int x3 = 0; x3 < 512; x3++)
+                        for (int j = 0; j < 512; j++)
                         {
-                            chk += buffer[x3 + 3];
+                            chk += buffer[j + 3];
                         }
                         // A block is accepted only if the checksum, the echoed cylinder index, and
                         // the 'K','L' header all match. Otherwise knock_log keeps its previous

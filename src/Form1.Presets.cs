@@ -394,7 +394,6 @@ namespace PellaTro
 			configuration_collection verify_config = new configuration_collection();
 			wait_ms(50);
 			error = Read_Configuration(ref verify_config);
-			verify_config.Config_Data_To_Fram_Array();
 			// An error of 0 alone lets the check go ahead. If the read failed, 1000 takes the last
 			// branch below.
 			if (error == 0) {
